@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+using ValidadorGDB.Model;
+
+
+namespace ValidadorGDB
+{
+    static class Program
+    {
+        public static Form1 f;
+
+        public static SplashScreen fSplashScreen;
+
+        public static MDIMain fMain;
+
+        public static TreeViewGDB fTreeViewGDB;
+
+        public static GridViewGDB fGridViewGDB;
+
+        public static frmNotificacion FrmNotificacion;
+
+        public static ModelVerificarCnxInternet
+         modelVerificarCnxInternet = new ModelVerificarCnxInternet();
+
+        
+        [STAThread]
+        static void Main()
+        {
+            try
+            {
+                Application.EnableVisualStyles();
+                Application.SetCompatibleTextRenderingDefault(false);
+                fSplashScreen = new SplashScreen(false);
+                // The splash screen is the message loop's main form, so closing it ends the
+                // application; any exception here is swallowed and the process exits silently.
+                Application.Run(fSplashScreen);
+                
+            }
+            catch
+            {
+                
+            }
+        }
+    }
+}
