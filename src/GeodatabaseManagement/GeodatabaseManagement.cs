@@ -193,10 +193,9 @@ namespace GeodatabaseManagement
                                         strbResultado.Append(Environment.NewLine);
                                         strbResultado.Append("-----------------------------------------------------------------------------------------------");
                                         strbResultado.Append(Environment.NewLine);
-                                        // Runs only when the checked database has at least one
-                                        // domain. With none, no domain is reported missing and the
-                                        // section shows "SIN ERRORES".
-                                        if (domainsGDB != null && domainsGDB.Length > 0 && domainsGDBFuente != null)
+                                        // Runs also when the checked database has no domain, so
+                                        // every model domain is then reported missing.
+                                        if (domainsGDB != null && domainsGDBFuente != null)
                                         {
                                             //Recorrer
                                             foreach (string dom in domainsGDBFuente)
@@ -738,11 +737,9 @@ namespace GeodatabaseManagement
                                                                         if (fieldConfig != null)
                                                                         {
                                                                             string nombreFeature = fieldConfig.Nombre;
-                                                                            // A value is split only when it contains ';'.
-                                                                            // Example: "A;B" gives A and B. A single name with
-                                                                            // no ';' gives no mandatory fields, so nothing is
-                                                                            // checked for that object.
-                                                                            string[] camposObligatorios = (!string.IsNullOrEmpty(fieldConfig.Valor) && fieldConfig.Valor.Contains(";")) ? fieldConfig.Valor.Split(';') : new string[] { };
+                                                                            // A value that is not empty is split on ';'.
+                                                                            // Example: "A;B" gives A and B, and "A" gives A.
+                                                                            string[] camposObligatorios = !string.IsNullOrEmpty(fieldConfig.Valor) ? fieldConfig.Valor.Split(';') : new string[] { };
 
                                                                             if (camposObligatorios != null && camposObligatorios.Count() > 0)
                                                                             {
@@ -1044,9 +1041,8 @@ namespace GeodatabaseManagement
                                                                         if (fieldConfig != null)
                                                                         {
                                                                             string nombreFeature = fieldConfig.Nombre;
-                                                                            // "A;B" gives two names; a single name without ';'
-                                                                            // gives none.
-                                                                            string[] camposObligatorios = (!string.IsNullOrEmpty(fieldConfig.Valor) && fieldConfig.Valor.Contains(";")) ? fieldConfig.Valor.Split(';') : new string[] { };
+                                                                            // "A;B" gives two names and "A" gives one.
+                                                                            string[] camposObligatorios = !string.IsNullOrEmpty(fieldConfig.Valor) ? fieldConfig.Valor.Split(';') : new string[] { };
 
                                                                             if (camposObligatorios != null && camposObligatorios.Count() > 0)
                                                                             {
