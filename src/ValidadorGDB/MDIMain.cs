@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ValidadorGDB
@@ -12,7 +13,8 @@ namespace ValidadorGDB
         {
             IsMdiContainer = true;
             Text = "Validador Estructura GDB";
-            WindowState = FormWindowState.Maximized;
+            ClientSize = new Size(1000, 720);
+            StartPosition = FormStartPosition.CenterScreen;
             FormClosed += new FormClosedEventHandler(MDIMain_FormClosed);
         }
 

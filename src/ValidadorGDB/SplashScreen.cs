@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -38,7 +39,38 @@ namespace ValidadorGDB
             if (!soloMostrar)
             {
                 Application.DoEvents();
+                Program.modelVerificarCnxInternet.EstadoConexion = Utilidades.VerificarConexionServicio();
                 IniciarAplicacion();
+                if (Program.modelVerificarCnxInternet.EstadoConexion.Equals("1"))
+                {
+                    MostrarNotificacionActualizacion();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Pregunta al servicio por una version nueva y muestra la notificacion. The answer holds
+        /// the download URL and the details, separated by '|'. A failed call is only logged.
+        /// </summary>
+        private void MostrarNotificacionActualizacion()
+        {
+            try
+            {
+                string versionActual = ConfigurationManager.AppSettings["versionActual"] != null ? ConfigurationManager.AppSettings["versionActual"].ToString() : "";
+                string respuesta;
+                using (ServiceData.Service1Client cliente = new ServiceData.Service1Client())
+                {
+                    respuesta = cliente.VerificarActualizacionDisponibleV2(versionActual, "", ServiceData.EnumeracionesAPP_LISTA.APP_VALIDADOR);
+                }
+                string[] partes = respuesta.Split('|');
+                string detalles = partes.Length > 1 ? partes[1] : "";
+                Program.FrmNotificacion = new frmNotificacion(partes[0], detalles);
+                Program.FrmNotificacion.mensage = detalles.StartsWith("N/D") ? "Validador GDB actualizado (version " + versionActual + ")." : "Hay una nueva version del Validador GDB. Clic aqui para descargarla.";
+                Program.FrmNotificacion.Show();
+            }
+            catch (Exception ex)
+            {
+                ExceptionUtility.ExceptionUtility.LogException(ex, "SplashScreen.MostrarNotificacionActualizacion");
             }
         }
 

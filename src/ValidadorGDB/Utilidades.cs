@@ -470,6 +470,28 @@ namespace ValidadorGDB
             return ip;
         }
 
+        /// <summary>
+        /// Metodo para verificar la conexion con el servicio de datos estadisticos
+        /// </summary>
+        /// <returns>"1" si la direccion configurada del servicio responde, si no "0"</returns>
+        public static string VerificarConexionServicio()
+        {
+            try
+            {
+                using (ServiceData.Service1Client cliente = new ServiceData.Service1Client())
+                using (TcpClient tcp = new TcpClient())
+                {
+                    Uri uri = cliente.Endpoint.Address.Uri;
+                    if (tcp.ConnectAsync(uri.Host, uri.Port).Wait(3000))
+                    {
+                        return "1";
+                    }
+                }
+            }
+            catch { }
+            return "0";
+        }
+
         #endregion
     }
 }

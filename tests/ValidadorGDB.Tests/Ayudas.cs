@@ -58,9 +58,9 @@ namespace ValidadorGDB.Tests
             return (T)objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
         }
 
-        public static void Clic(object form, string manejador)
+        public static void Llamar(object objeto, string metodo, params object[] argumentos)
         {
-            form.GetType().GetMethod(manejador, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, argumentos);
         }
 
         /// <summary>
@@ -102,6 +102,38 @@ namespace ValidadorGDB.Tests
             Program.f.cmbTipoEstudio.SelectedItem = tipoEstudio;
             Responder(() => GeodatabaseManagement.GeodatabaseManagement.ValidarGeoDB(gdb));
             return Program.f.txtResultado.Text;
+        }
+    }
+
+    /// <summary>
+    /// The service stand-in, run from a copy of its build whose newest version is ultimaVersion,
+    /// until disposed. Registros is the file where it stores the records it receives.
+    /// </summary>
+    internal sealed class ServicioSustituto : IDisposable
+    {
+        private readonly Process proceso;
+        public readonly string Registros;
+
+        public ServicioSustituto(string ultimaVersion)
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "ValidadorGDB.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            string build = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "ServicioEstadistica", "bin", "Debug", "net48");
+            File.Copy(Path.Combine(build, "ServicioEstadistica.exe"), Path.Combine(carpeta, "ServicioEstadistica.exe"));
+            string config = Path.Combine(carpeta, "ServicioEstadistica.exe.config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(build, "ServicioEstadistica.exe.config")).Replace("key=\"ultimaVersion\" value=\"1.1.0\"", "key=\"ultimaVersion\" value=\"" + ultimaVersion + "\""));
+            Registros = Path.Combine(carpeta, "registros_estadistica.txt");
+            proceso = Process.Start(new ProcessStartInfo("mono", Path.Combine(carpeta, "ServicioEstadistica.exe")) { UseShellExecute = false });
+            for (int i = 0; i < 100 && Utilidades.VerificarConexionServicio() != "1"; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        public void Dispose()
+        {
+            proceso.Kill();
+            proceso.WaitForExit();
         }
     }
 }

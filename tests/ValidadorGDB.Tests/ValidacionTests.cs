@@ -32,7 +32,7 @@ namespace ValidadorGDB.Tests
             Ayudas.Campo<TextBox>(form, "txtNombreProyecto").Text = " proyecto vial ";
             form.cmbTipoEstudio.SelectedItem = Res1415;
 
-            var mensajes = Ayudas.Responder(() => Ayudas.Clic(form, "btnSelValidarGDB_Click"), Ayudas.Campo<FolderBrowserDialog>(form, "fbdGDB"), gdb);
+            var mensajes = Ayudas.Responder(() => Ayudas.Llamar(form, "btnSelValidarGDB_Click", null, System.EventArgs.Empty), Ayudas.Campo<FolderBrowserDialog>(form, "fbdGDB"), gdb);
 
             Assert.Equal(new[] { "Proceso terminado satisfactoriamente!!!" }, mensajes);
             string informe = form.txtResultado.Text;
