@@ -9,13 +9,33 @@ namespace ValidadorGDB
     /// </summary>
     public class MDIMain : Form
     {
+        private MenuStrip menuPrincipal;
+        private ToolStripMenuItem visorGDBToolStripMenuItem;
+
         public MDIMain()
         {
+            visorGDBToolStripMenuItem = new ToolStripMenuItem("Visor GDB");
+            visorGDBToolStripMenuItem.Click += new EventHandler(visorGDBToolStripMenuItem_Click);
+            menuPrincipal = new MenuStrip();
+            menuPrincipal.Items.Add(visorGDBToolStripMenuItem);
+            Controls.Add(menuPrincipal);
+            MainMenuStrip = menuPrincipal;
             IsMdiContainer = true;
             Text = "Validador Estructura GDB";
             ClientSize = new Size(1000, 720);
             StartPosition = FormStartPosition.CenterScreen;
             FormClosed += new FormClosedEventHandler(MDIMain_FormClosed);
+        }
+
+        /// <summary>
+        /// Abre el visor de GDB sin ruta, con su propio selector de carpeta.
+        /// </summary>
+        private void visorGDBToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Program.fTreeViewGDB = new TreeViewGDB();
+            Program.fTreeViewGDB.MdiParent = this;
+            Program.fTreeViewGDB.StartPosition = FormStartPosition.CenterScreen;
+            Program.fTreeViewGDB.Show();
         }
 
         /// <summary>

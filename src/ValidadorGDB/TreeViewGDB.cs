@@ -127,11 +127,11 @@ namespace ValidadorGDB
 
             // ImageList indexes follow the Add order below: 0 dataset, 1 table, 2 point, 3 line, 4
             // polygon; changing the order breaks the ImageIndex values used in the switches.
-            string rutaImagenFT = Application.StartupPath + @"\Resources\DatasetEsri.png";
-            string rutaImagenTB = Application.StartupPath + @"\Resources\TableEsri.png";
-            string rutaImagenP = Application.StartupPath + @"\Resources\Point.png";
-            string rutaImagenL = Application.StartupPath + @"\Resources\Line.png";
-            string rutaImagenPo = Application.StartupPath + @"\Resources\Polygon.png";
+            string rutaImagenFT = System.IO.Path.Combine(Application.StartupPath, "Resources", "DatasetEsri.png");
+            string rutaImagenTB = System.IO.Path.Combine(Application.StartupPath, "Resources", "TableEsri.png");
+            string rutaImagenP = System.IO.Path.Combine(Application.StartupPath, "Resources", "Point.png");
+            string rutaImagenL = System.IO.Path.Combine(Application.StartupPath, "Resources", "Line.png");
+            string rutaImagenPo = System.IO.Path.Combine(Application.StartupPath, "Resources", "Polygon.png");
 
             ImageList imgListLand = new ImageList();
             imgListLand.Images.Add(Image.FromFile(rutaImagenFT));
