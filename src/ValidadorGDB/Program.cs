@@ -28,6 +28,10 @@ namespace ValidadorGDB
         {
             try
             {
+                // Mono's service client ends its synchronous calls through the current
+                // synchronization context; the Windows Forms one waits for the busy UI thread and
+                // the call times out, so the UI thread keeps the default context.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 fSplashScreen = new SplashScreen(false);

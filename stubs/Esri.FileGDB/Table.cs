@@ -103,20 +103,26 @@ namespace Esri.FileGDB
             }
             string[] pedidos = subFields.Split(',').Select(s => s.Trim()).ToArray();
             IntPtr defn = Gdal.OGR_L_GetLayerDefn(capa);
+            // Index, name and type of each field read.
+            List<Tuple<int, string, FieldType>> leidos = new List<Tuple<int, string, FieldType>>();
+            for (int i = 0; i < Gdal.OGR_FD_GetFieldCount(defn); i++)
+            {
+                IntPtr campo = Gdal.OGR_FD_GetFieldDefn(defn, i);
+                string nombre = Gdal.Texto(Gdal.OGR_Fld_GetNameRef(campo));
+                if (pedidos.Contains("*") || pedidos.Contains(nombre, StringComparer.OrdinalIgnoreCase))
+                {
+                    leidos.Add(Tuple.Create(i, nombre, Tipo(campo)));
+                }
+            }
             List<Row> filas = new List<Row>();
             Gdal.OGR_L_ResetReading(capa);
             IntPtr f;
             while ((f = Gdal.OGR_L_GetNextFeature(capa)) != IntPtr.Zero)
             {
                 Dictionary<string, object> valores = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                for (int i = 0; i < Gdal.OGR_FD_GetFieldCount(defn); i++)
+                foreach (Tuple<int, string, FieldType> campo in leidos)
                 {
-                    IntPtr campo = Gdal.OGR_FD_GetFieldDefn(defn, i);
-                    string nombre = Gdal.Texto(Gdal.OGR_Fld_GetNameRef(campo));
-                    if (pedidos.Contains("*") || pedidos.Contains(nombre, StringComparer.OrdinalIgnoreCase))
-                    {
-                        valores[nombre] = Gdal.OGR_F_IsFieldSetAndNotNull(f, i) == 0 ? null : Valor(f, i, Tipo(campo));
-                    }
+                    valores[campo.Item2] = Gdal.OGR_F_IsFieldSetAndNotNull(f, campo.Item1) == 0 ? null : Valor(f, campo.Item1, campo.Item3);
                 }
                 IntPtr geometria = Gdal.OGR_F_GetGeometryRef(f);
                 filas.Add(new Row((int)Gdal.OGR_F_GetFID(f), valores, geometria == IntPtr.Zero ? GeometryType.Null : Geometria(Gdal.OGR_G_GetGeometryType(geometria))));

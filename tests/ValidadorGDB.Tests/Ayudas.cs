@@ -19,6 +19,8 @@ namespace ValidadorGDB.Tests
         {
             // The program resolves App_Data against the working directory.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // As Program.Main sets it.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         /// <summary>
