@@ -15,7 +15,7 @@ namespace GeodatabaseManagement
 	/// <summary>
 	/// Compares a user's file geodatabase with a model geodatabase and writes the report to the
 	/// main form. The work runs through static members and static fields, so calls share the form
-	/// and geodatabase references, and each run replaces them.
+	/// and geodatabase references, and each run replaces them and closes them at its end.
 	/// </summary>
 	public class GeodatabaseManagement
 	{
@@ -279,7 +279,7 @@ namespace GeodatabaseManagement
                                             {
                                                 tbl = gdbFuente.OpenTable(lstClassf);
                                             }
-                                            catch { }
+                                            catch { tbl = null; }
 
                                             if (tbl != null)
                                             {
@@ -388,8 +388,8 @@ namespace GeodatabaseManagement
                                 f.pbGDB.Minimum = 1;
                                 // One step per root object of the checked database. Value starts
                                 // at 1 and PerformStep below runs once per object; ProgressBar
-                                // never lets Value pass Maximum.
-                                f.pbGDB.Maximum = dsTables.Count();
+                                // never lets Value pass Maximum, which is at least 1.
+                                f.pbGDB.Maximum = Math.Max(dsTables.Count(), 1);
                                 f.pbGDB.Value = 1;
                                 f.pbGDB.Step = 1;
 
@@ -699,7 +699,7 @@ namespace GeodatabaseManagement
                                                                 //VALIDAR TIPO DE DATO
                                                                 List<FiledsGDB> lstFldTipo = lstCampos.Cast<FiledsGDB>().Where(ff => item1.TipoCampo == ff.TipoCampo).ToList();
                                                                 //ERROR SI LA LISTA ES CERO
-                                                                if (lstFldTipo.Count == 0)
+                                                                if (lstCampos.Count > 0 && lstFldTipo.Count == 0)
                                                                 {
                                                                     //ERROR
                                                                     numErrores++;
@@ -772,7 +772,8 @@ namespace GeodatabaseManagement
                                                                                         // The cases are FieldType member names as produced
                                                                                         // by ToString when the field list was built. A case
                                                                                         // label that does not match one of those names falls
-                                                                                        // through to default and leaves the query empty.
+                                                                                        // through to default and leaves the query empty, and
+                                                                                        // a field with no query is not checked for empty values.
                                                                                         switch (campo.TipoCampo)
                                                                                         {
                                                                                             case "Geometry":
@@ -814,7 +815,7 @@ namespace GeodatabaseManagement
                                                                                         Esri.FileGDB.RowCollection fcRowsObl = tableLayer.Search("*", sqlQuery, 0);
 
                                                                                         //VALIDAR
-                                                                                        if (fcRowsObl.Count() > 0 && fcRows.Count() == fcRowsObl.Count())
+                                                                                        if (sqlQuery.Length > 0 && fcRowsObl.Count() > 0 && fcRows.Count() == fcRowsObl.Count())
                                                                                         {
                                                                                             //ERROR
                                                                                             numErrores++;
@@ -846,6 +847,7 @@ namespace GeodatabaseManagement
                                                     }
                                                     
                                                 }
+                                                tableLayer.Dispose();
 
 
 
@@ -1009,7 +1011,7 @@ namespace GeodatabaseManagement
                                                                 //VALIDAR TIPO DE DATO
                                                                 List<FiledsGDB> lstFldTipo = lstCampos.Cast<FiledsGDB>().Where(ff => item1.TipoCampo == ff.TipoCampo).ToList();
                                                                 //ERROR SI LA LISTA ES CERO
-                                                                if (lstFldTipo.Count == 0)
+                                                                if (lstCampos.Count > 0 && lstFldTipo.Count == 0)
                                                                 {
                                                                     //ERROR
                                                                     numErrores++;
@@ -1109,7 +1111,7 @@ namespace GeodatabaseManagement
                                                                                         Esri.FileGDB.RowCollection fcRowsObl = tableLayer.Search("*", sqlQuery, 0);
 
                                                                                         //VALIDAR
-                                                                                        if (fcRowsObl.Count() > 0 && fcRows.Count() == fcRowsObl.Count())
+                                                                                        if (sqlQuery.Length > 0 && fcRowsObl.Count() > 0 && fcRows.Count() == fcRowsObl.Count())
                                                                                         {
                                                                                             //ERROR
                                                                                             numErrores++;
@@ -1141,6 +1143,7 @@ namespace GeodatabaseManagement
                                                     }
 
                                                 }
+                                                tableLayer.Dispose();
                                             }
                                             catch
                                             {
@@ -1224,11 +1227,12 @@ namespace GeodatabaseManagement
                         }
                         finally
                         {
+                            geodatabase.Close();
                         }
                     }
                     finally
                     {
-
+                        gdbFuente.Close();
                     }
                 }
                 else
@@ -1294,7 +1298,7 @@ namespace GeodatabaseManagement
                         {
                             tableLayer = gdb.OpenTable(lstClassf);
                         }
-                        catch { }
+                        catch { tableLayer = null; }
 
                         if (tableLayer != null)
                         {

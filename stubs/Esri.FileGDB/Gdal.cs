@@ -15,6 +15,7 @@ namespace Esri.FileGDB
 
         [DllImport(Lib)] public static extern void GDALAllRegister();
         [DllImport(Lib)] public static extern IntPtr GDALOpenEx(string ruta, int flags, string[] drivers, IntPtr opciones, IntPtr hermanos);
+        [DllImport(Lib)] public static extern void GDALClose(IntPtr ds);
         [DllImport(Lib)] public static extern IntPtr GDALDatasetGetRootGroup(IntPtr ds);
         [DllImport(Lib)] public static extern IntPtr GDALGroupGetGroupNames(IntPtr grupo, IntPtr opciones);
         [DllImport(Lib)] public static extern IntPtr GDALGroupOpenGroup(IntPtr grupo, string nombre, IntPtr opciones);

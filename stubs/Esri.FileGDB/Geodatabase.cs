@@ -19,7 +19,7 @@ namespace Esri.FileGDB
     /// </summary>
     public class Geodatabase
     {
-        private readonly IntPtr ds;
+        private IntPtr ds;
         // Path of every dataset, table and class, with its type.
         private readonly Dictionary<string, string> tipos = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly List<string> rutas = new List<string>();
@@ -87,6 +87,16 @@ namespace Esri.FileGDB
         public string[] Domains
         {
             get { return Gdal.Lista(Gdal.GDALDatasetGetFieldDomainNames(ds, IntPtr.Zero)).ToArray(); }
+        }
+
+        /// <summary>Closes the geodatabase; its tables can no longer be read.</summary>
+        public void Close()
+        {
+            if (ds != IntPtr.Zero)
+            {
+                Gdal.GDALClose(ds);
+                ds = IntPtr.Zero;
+            }
         }
 
         /// <summary>Opens a table or feature class; the leading "\" may be left out.</summary>

@@ -97,10 +97,14 @@ namespace ValidadorGDB.Tests
             return mensajes;
         }
 
-        /// <summary>ValidarGeoDB on gdb for the study type, as Form1 calls it; the report text.</summary>
-        public static string Validar(string tipoEstudio, string gdb)
+        /// <summary>
+        /// ValidarGeoDB on gdb for the study type, as Form1 calls it, with camposObligatorios
+        /// added to the file's mandatory fields; the report text.
+        /// </summary>
+        public static string Validar(string tipoEstudio, string gdb, params Model.ModelConfigGeneral[] camposObligatorios)
         {
             Program.f = new Form1();
+            Form1.arlConfigGeneral.AddRange(camposObligatorios);
             Program.f.cmbTipoEstudio.SelectedItem = tipoEstudio;
             Responder(() => GeodatabaseManagement.GeodatabaseManagement.ValidarGeoDB(gdb));
             return Program.f.txtResultado.Text;

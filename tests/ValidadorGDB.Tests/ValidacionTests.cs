@@ -40,7 +40,7 @@ namespace ValidadorGDB.Tests
             Assert.Contains("VERIFICANDO ESTRUCTURA DE DOMINIOS", informe);
             Assert.Contains("VALIDACION OBJETOS TABLAS Y FEATURECLASS NUEVOS", informe);
             Assert.Contains(@"Error -> Para el Feature \Cartografia\Drenaje no existe el Campo: FECHA !!!.", informe);
-            Assert.Contains("Total Errores: 3", informe);
+            Assert.Contains("Total Errores: 2", informe);
             string[] archivos = Directory.GetFiles(Path.GetDirectoryName(gdb), "*.txt");
             Assert.Single(archivos);
             string archivo = File.ReadAllText(archivos[0]);
@@ -94,6 +94,7 @@ namespace ValidadorGDB.Tests
 
             Assert.Contains(@"Error -> La cantidad de Campos son diferentes para el Feature \Cartografia\Captacion. Total Fuente 5 contra Total revisado 4.", informe);
             Assert.Contains(@"Error -> Para el Feature \Cartografia\Captacion no existe el Campo: FECHA !!!.", informe);
+            Assert.DoesNotContain("el tipo de datos Date no coincide para el Campo: FECHA", informe);
             Assert.Contains(@"Error -> Para la tabla \Proyecto, el tipo de datos Double no coincide para el Campo: AREA_HA !!!.", informe);
             Assert.DoesNotContain("La cantidad de Campos son diferentes para la tabla", informe);
         }
@@ -120,6 +121,10 @@ namespace ValidadorGDB.Tests
             Assert.DoesNotContain("ID_PROYECTO es obligatorio", informe);
 
             Assert.DoesNotContain("(OBL)", Ayudas.Validar(Res1415, gdb));
+
+            // A geometry field has no query for empty values, so it is not checked.
+            string geometria = Ayudas.Validar(Res2182, Ayudas.CopiaModelo("Res2182_2016"), new Model.ModelConfigGeneral { Nombre = @"\Cartografia\Drenaje", Valor = "SHAPE" });
+            Assert.Contains("Total Errores: 0", geometria);
         }
 
         [Fact]
