@@ -44,11 +44,12 @@ namespace ValidadorGDB
                 ruta = nombreArchivoRev;
 
                 //escribimos los resultados en archivo txt
-                StreamWriter sw = new StreamWriter(nombreArchivoRev, true);
-                // Opened in append mode, so two calls within the same second write into the same
-                // file, one after the other.
-                sw.WriteLine(source);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(nombreArchivoRev, true))
+                {
+                    // Opened in append mode, so two calls within the same second write into the
+                    // same file, one after the other.
+                    sw.WriteLine(source);
+                }
             }
             catch (Exception ex)
             {

@@ -414,13 +414,14 @@ namespace ValidadorGDB
         /// <summary>
         /// Sends the current record to the service when the connection state is "1", then replays
         /// every queued line from App_Data\datosEstadistica.txt and empties that file. Offline, the
-        /// record is queued only when regActividad is "1". On any exception it is queued regardless
-        /// of that setting.
+        /// record is queued only when regActividad is "1". On any exception before it was sent it is
+        /// queued regardless of that setting.
         /// </summary>
         private void GuardarDatosEstadistica()
         {
 
             ValidadorGDB.Model.ModelProyInfo _infProy = new Model.ModelProyInfo();
+            bool enviado = false;
 
             try
             {
@@ -439,6 +440,7 @@ namespace ValidadorGDB
                         Oda.ClientCredentials.UserName.UserName = "";
                         Oda.ClientCredentials.UserName.Password = token;
                         var resp = Oda.GuardarDatosEstadisticoV2(_infProy.NombreProyecto, _infProy.ResolucionValida, "", token, "", ipAdressClient, appVersion);
+                        enviado = true;
 
 
                         var rutaDataFil = Path.GetDirectoryName(Application.ExecutablePath) + "\\App_Data\\datosEstadistica.txt";
@@ -478,8 +480,8 @@ namespace ValidadorGDB
 
                                 // Reached only when at least one line was read and every replay
                                 // call returned. FileMode.Truncate empties the file but keeps it.
-                                // If a call throws, the file is left as it was and the catch below
-                                // also queues the current record.
+                                // If a call throws, the file is left as it was; the current record,
+                                // already sent, is not queued again by the catch below.
                                 using (FileStream _file = new FileStream(rutaDataFil, FileMode.Truncate))
                                 {
                                     _file.Close();
@@ -501,7 +503,10 @@ namespace ValidadorGDB
             }
             catch
             {
-                GuardarDatosEstLocal(_infProy);
+                if (!enviado)
+                {
+                    GuardarDatosEstLocal(_infProy);
+                }
             }
         }
 

@@ -36,13 +36,14 @@ namespace ValidadorGDB
                 Application.SetCompatibleTextRenderingDefault(false);
                 fSplashScreen = new SplashScreen(false);
                 // The splash screen is the message loop's main form, so closing it ends the
-                // application; any exception here is swallowed and the process exits silently.
+                // application; any exception here is logged and shown before the process exits.
                 Application.Run(fSplashScreen);
                 
             }
-            catch
+            catch (Exception ex)
             {
-                
+                ExceptionUtility.ExceptionUtility.LogException(ex, "ValidadorGDB_Program_Main");
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
     }

@@ -13,7 +13,7 @@ namespace ValidadorGDB
     public partial class TreeViewGDB : Form        
     {
 
-      static Geodatabase geodatabase;
+      Geodatabase geodatabase;
         public TreeViewGDB(string rutaGDB = "")
 
         {
@@ -29,13 +29,15 @@ namespace ValidadorGDB
             }
         }
 
-        static ArrayList CargaInformacionGDB(string rutaGDB)
+        ArrayList CargaInformacionGDB(string rutaGDB)
         {
             ArrayList arlInfoGDB = new ArrayList();
-            // Opened outside the try and stored in a static field, so a failed open throws to the
-            // caller and the handle is shared by every TreeViewGDB instance and reused on
-            // double-click.
+            // Opened outside the try, so a failed open throws to the caller and this viewer keeps
+            // its previous geodatabase; otherwise the previous one is closed and the new one is
+            // reused on double-click.
+            Geodatabase anterior = geodatabase;
             geodatabase = Geodatabase.Open(rutaGDB);
+            if (anterior != null) anterior.Close();
             try
             {
 
@@ -141,11 +143,11 @@ namespace ValidadorGDB
             imgListLand.Images.Add(Image.FromFile(rutaImagenPo));
             tvGDB.ImageList = imgListLand;
 
+            // The tree is cleared first, so picking another folder replaces its nodes.
+            tvGDB.Nodes.Clear();
             if (arlInformacion != null && arlInformacion.Count > 0)
             {
 
-                // Nodes are appended without clearing the tree, so picking another folder adds its
-                // nodes after the existing ones.
                 foreach (InformacionGDB rGDB in arlInformacion)
                 {
 
@@ -209,7 +211,7 @@ namespace ValidadorGDB
                 if (!string.IsNullOrEmpty(nameFeartureClass) && arlInformacion != null && arlInformacion.Count > 0)
                 {
                     // This wait cursor is reset only when the condition above holds, or in the
-                    // catch; any exception here closes nothing and shows no message.
+                    // catch, which logs the exception and shows a message.
                     Cursor.Current = Cursors.WaitCursor;
                     DataTable dtbDatosGDB = Utilidades.MostarDatosGDB2(nameFeartureClass, rutaGDB1, geodatabase);
                     if (dtbDatosGDB != null && dtbDatosGDB.Rows.Count > 0)
@@ -231,16 +233,19 @@ namespace ValidadorGDB
                 }
                 
             }
-            catch
+            catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
+                ExceptionUtility.ExceptionUtility.LogException(ex, "tvGDB_NodeMouseDoubleClick");
+                MessageBox.Show("Error: Al tratar de consultar datos de la GDB. \n Por favor verifique Log de la aplicacion.");
             }
         }
 
         private void TreeViewGDB_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Disposing while handling FormClosing releases the form and its controls as soon as
-            // the user closes it.
+            // Disposing while handling FormClosing releases the form, its controls and its
+            // geodatabase as soon as the user closes it.
+            if (geodatabase != null) geodatabase.Close();
             Dispose();
         }
 

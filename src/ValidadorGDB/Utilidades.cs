@@ -74,7 +74,7 @@ namespace ValidadorGDB
         /// <summary>
         /// Loads the rows of one table into an in-memory DataTable. It only maps the column types
         /// handled in the switch. It returns an empty table, never null, when the path is empty,
-        /// the table has no rows or any step fails.
+        /// the table has no rows or any step fails; a failure is logged. The table is disposed.
         /// </summary>
         public static DataTable MostarDatosGDB2(string nombreObjecto, string rutaGDB, Esri.FileGDB.Geodatabase geodatabase)
         {
@@ -307,11 +307,19 @@ namespace ValidadorGDB
                                     ExceptionUtility.ExceptionUtility.LogException(ex, "MostarDatosGDB");
                                 }
                             }
+                            rows.Dispose();
                         }
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ExceptionUtility.ExceptionUtility.LogException(ex, "MostarDatosGDB2");
+            }
+            finally
+            {
+                if (table != null) table.Dispose();
+            }
             return dataTableResultado;
         }
         /// <summary>

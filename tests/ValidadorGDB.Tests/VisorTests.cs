@@ -55,6 +55,12 @@ namespace ValidadorGDB.Tests
             Ayudas.Responder(() => Ayudas.Llamar(visor, "btnSelValidarGDB_Click", null, EventArgs.Empty), Ayudas.Campo<FolderBrowserDialog>(visor, "fbdGDB"), Modelo);
 
             Assert.Equal(2, Ayudas.Campo<TreeView>(visor, "tvGDB").Nodes.Count);
+
+            // Another folder replaces the nodes of the first.
+            string otra = Ayudas.CopiaModelo("Res1415_2012", "ds.CreateLayer('Extra', None, ogr.wkbNone)");
+            Ayudas.Responder(() => Ayudas.Llamar(visor, "btnSelValidarGDB_Click", null, EventArgs.Empty), Ayudas.Campo<FolderBrowserDialog>(visor, "fbdGDB"), otra);
+
+            Assert.Equal(new[] { @"\Cartografia", @"\Proyecto", @"\Extra" }, Ayudas.Campo<TreeView>(visor, "tvGDB").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Program.fMain.Close();
         }
 
