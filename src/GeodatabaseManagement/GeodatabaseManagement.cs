@@ -157,7 +157,7 @@ namespace GeodatabaseManagement
                                             // Exact, case-sensitive match on the full path. Each
                                             // source object missing from the checked database
                                             // counts one error.
-                                            IEnumerable<string> itemExisteDataset = dsTables.Cast<string>().Where(s => s == t);
+                                            IEnumerable<string> itemExisteDataset = dsTables.Where(s => s == t);
                                             if (itemExisteDataset != null && itemExisteDataset.Count() == 0)
                                             {
                                                 //ERROR (NO EXISTE DATASET O TABLA)
@@ -201,7 +201,7 @@ namespace GeodatabaseManagement
                                             foreach (string dom in domainsGDBFuente)
                                             {
                                                 //VALIDAR DOMINIO
-                                                IEnumerable<string> listDom = domainsGDB.Cast<string>().Where(s => s == dom);
+                                                IEnumerable<string> listDom = domainsGDB.Where(s => s == dom);
                                                 if (listDom != null && listDom.Count() == 0)
                                                 {
                                                     //ACUMULAR ERRORES
@@ -267,7 +267,7 @@ namespace GeodatabaseManagement
                                     //RECORRER - LISTAR LOS FEATURE CLASS
                                     foreach (string lstClassf in dsTablesFuente)
                                     {
-                                        List<string> existeTabla = ftNamesFuente.Cast<string>().Where(t => t.Equals(lstClassf.Replace("\\", ""))).ToList();
+                                        List<string> existeTabla = ftNamesFuente.Where(t => t.Equals(lstClassf.Replace("\\", ""))).ToList();
                                         if (existeTabla.Count > 0)
                                         {
                                             estg = new EstructuraGDB();
@@ -351,16 +351,15 @@ namespace GeodatabaseManagement
                                                         estTablasCompl.CamposGDB = new List<FiledsGDB>();
                                                         //Campos
                                                         FieldInfo fldInfo = tbl.FieldInformation;
-                                                        FieldInfo fldInfoFt = fldInfo;
-                                                        int nfldCount = fldInfoFt.Count;
-                                                        if (fldInfoFt != null)
+                                                        int nfldCount = fldInfo.Count;
+                                                        if (fldInfo != null)
                                                         {
                                                             for (int i = 0; i < nfldCount; i++)
                                                             {
                                                                 try
                                                                 {
-                                                                    string NombreCampo = fldInfoFt.GetFieldName(i);
-                                                                    FieldType tipoCampo = fldInfoFt.GetFieldType(i);
+                                                                    string NombreCampo = fldInfo.GetFieldName(i);
+                                                                    FieldType tipoCampo = fldInfo.GetFieldType(i);
 
                                                                     estTablasCompl.CamposGDB.Add(new FiledsGDB { NombreCampo = NombreCampo, TipoCampo = tipoCampo.ToString() });
                                                                 }
@@ -471,7 +470,7 @@ namespace GeodatabaseManagement
                                         {
                                             foreach (EstructuraGDB lstDestino in lstEstGDBFt)
                                             {
-                                                List<EstructuraGDB> itemObjNuevo = lstEstGDBFtBase.Cast<EstructuraGDB>().Where(des => des.NombreObj == lstDestino.NombreObj).ToList();
+                                                List<EstructuraGDB> itemObjNuevo = lstEstGDBFtBase.Where(des => des.NombreObj == lstDestino.NombreObj).ToList();
                                                 //VALIDAR OBJETO NUEVO
                                                 if (itemObjNuevo != null && itemObjNuevo.Count == 0)
                                                 {
@@ -585,8 +584,8 @@ namespace GeodatabaseManagement
                                                 }
 
                                                 //REVISAR CANTIDAD DE CAMPOS
-                                                List<EstructuraGDB> lstData2 = lstEstData[0].FtGDBCompl.Cast<EstructuraGDB>().Where(s => s.NombreObj == item).ToList();
-                                                if (lstData2 != null && lstData2.Count == 0)
+                                                List<EstructuraGDB> lstEstFc = lstEstData[0].FtGDBCompl.Where(s => s.NombreObj == item).ToList();
+                                                if (lstEstFc != null && lstEstFc.Count == 0)
                                                 {
                                                     //ERROR
                                                     numErrores++;
@@ -599,10 +598,10 @@ namespace GeodatabaseManagement
 
                                                 // Field checks need both an open table and a source
                                                 // entry for this class.
-                                                if (tableLayer != null && lstData2.Count > 0)
+                                                if (tableLayer != null && lstEstFc.Count > 0)
                                                 {
                                                     //OBTENER DATOS SI EXISTEN
-                                                    Esri.FileGDB.RowCollection fcRows = tableLayer.Search("*", "", 0);
+                                                    Esri.FileGDB.RowCollection fcRows = tableLayer.Search("*", "", RowInstance.Unique);
                                                     //EN CASO DE NO TENER DATOS
                                                     if (fcRows.Count() == 0)
                                                     {
@@ -639,7 +638,6 @@ namespace GeodatabaseManagement
                                                         }
 
                                                         //REVISAR NUMERO DE CAMPOS
-                                                        List<EstructuraGDB> lstEstFc = lstData2;
                                                         if (lstEstFc != null && lstEstFc.Count > 0)
                                                         {
                                                             List<FiledsGDB> lstFlds = lstEstFc[0].CamposGDB;
@@ -666,7 +664,7 @@ namespace GeodatabaseManagement
                                                                     foreach (FiledsGDB item1 in lstFldsRev)
                                                                     {
                                                                         //VALIDAR CAMPO -> EXISTENTE
-                                                                        List<FiledsGDB> lstCampos = lstFlds.Cast<FiledsGDB>().Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
+                                                                        List<FiledsGDB> lstCampos = lstFlds.Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
                                                                         //ERROR SI LA LISTA ES CERO
                                                                         if (lstCampos.Count == 0)
                                                                         {
@@ -683,7 +681,7 @@ namespace GeodatabaseManagement
                                                             foreach (FiledsGDB item1 in lstFlds)
                                                             {
                                                                 //VALIDAR CAMPO -> EXISTENTE
-                                                                List<FiledsGDB> lstCampos = lstFldsRev.Cast<FiledsGDB>().Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
+                                                                List<FiledsGDB> lstCampos = lstFldsRev.Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
                                                                 //ERROR SI LA LISTA ES CERO
                                                                 if (lstCampos.Count == 0)
                                                                 {
@@ -697,7 +695,7 @@ namespace GeodatabaseManagement
                                                                 }
 
                                                                 //VALIDAR TIPO DE DATO
-                                                                List<FiledsGDB> lstFldTipo = lstCampos.Cast<FiledsGDB>().Where(ff => item1.TipoCampo == ff.TipoCampo).ToList();
+                                                                List<FiledsGDB> lstFldTipo = lstCampos.Where(ff => item1.TipoCampo == ff.TipoCampo).ToList();
                                                                 //ERROR SI LA LISTA ES CERO
                                                                 if (lstCampos.Count > 0 && lstFldTipo.Count == 0)
                                                                 {
@@ -736,7 +734,6 @@ namespace GeodatabaseManagement
                                                                         ModelConfigGeneral fieldConfig = modelConfigGeneral[0];
                                                                         if (fieldConfig != null)
                                                                         {
-                                                                            string nombreFeature = fieldConfig.Nombre;
                                                                             // A value that is not empty is split on ';'.
                                                                             // Example: "A;B" gives A and B, and "A" gives A.
                                                                             string[] camposObligatorios = !string.IsNullOrEmpty(fieldConfig.Valor) ? fieldConfig.Valor.Split(';') : new string[] { };
@@ -750,7 +747,7 @@ namespace GeodatabaseManagement
                                                                                     string nombreCampo = campoObligatorio.ToUpper();
 
                                                                                     //VALIDAR
-                                                                                    List<FiledsGDB> campoObl = flds.Cast<FiledsGDB>().Where(c => c.NombreCampo.ToLower() == nombreCampo.ToLower()).ToList();
+                                                                                    List<FiledsGDB> campoObl = flds.Where(c => c.NombreCampo.ToLower() == nombreCampo.ToLower()).ToList();
                                                                                     if (campoObl.Count() == 0)
                                                                                     {
                                                                                         //ERROR
@@ -765,7 +762,6 @@ namespace GeodatabaseManagement
                                                                                     else
                                                                                     {
                                                                                         FiledsGDB campo = campoObl[0];
-                                                                                        ArrayList arlDataObl = new ArrayList();
 
                                                                                         string sqlQuery = string.Empty;
 
@@ -812,7 +808,7 @@ namespace GeodatabaseManagement
                                                                                         }
 
                                                                                         //AGREGAR
-                                                                                        Esri.FileGDB.RowCollection fcRowsObl = tableLayer.Search("*", sqlQuery, 0);
+                                                                                        Esri.FileGDB.RowCollection fcRowsObl = tableLayer.Search("*", sqlQuery, RowInstance.Unique);
 
                                                                                         //VALIDAR
                                                                                         if (sqlQuery.Length > 0 && fcRowsObl.Count() > 0 && fcRows.Count() == fcRowsObl.Count())
@@ -918,7 +914,7 @@ namespace GeodatabaseManagement
                                                 if (tableLayer != null && lstEstData.Count > 0)
                                                 {
                                                     //OBTENER DATOS SI EXISTEN
-                                                    Esri.FileGDB.RowCollection fcRows = tableLayer.Search("*", "", 0);
+                                                    Esri.FileGDB.RowCollection fcRows = tableLayer.Search("*", "", RowInstance.Unique);
 
                                                     //EN CASO DE NO TENER DATOS
                                                     if (fcRows.Count() == 0)
@@ -952,10 +948,9 @@ namespace GeodatabaseManagement
                                                         }
 
                                                         //REVISAR NUMERO DE CAMPOS
-                                                        List<EstructuraGDB> lstEstFc = lstEstData;
-                                                        if (lstEstFc != null && lstEstFc.Count > 0)
+                                                        if (lstEstData != null && lstEstData.Count > 0)
                                                         {
-                                                            List<FiledsGDB> lstFlds = lstEstFc[0].CamposGDB;
+                                                            List<FiledsGDB> lstFlds = lstEstData[0].CamposGDB;
                                                             List<FiledsGDB> lstFldsRev = flds;
                                                             //VALIDACION 
                                                             if (lstFlds.Count != lstFldsRev.Count)
@@ -974,7 +969,7 @@ namespace GeodatabaseManagement
                                                                     foreach (FiledsGDB item1 in lstFldsRev)
                                                                     {
                                                                         //VALIDAR CAMPO -> EXISTENTE
-                                                                        List<FiledsGDB> lstCampos = lstFlds.Cast<FiledsGDB>().Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
+                                                                        List<FiledsGDB> lstCampos = lstFlds.Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
                                                                         //ERROR SI LA LISTA ES CERO
                                                                         if (lstCampos.Count == 0)
                                                                         {
@@ -995,7 +990,7 @@ namespace GeodatabaseManagement
                                                             foreach (FiledsGDB item1 in lstFlds)
                                                             {
                                                                 //VALIDAR CAMPO -> EXISTENTE
-                                                                List<FiledsGDB> lstCampos = lstFldsRev.Cast<FiledsGDB>().Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
+                                                                List<FiledsGDB> lstCampos = lstFldsRev.Where(ff => item1.NombreCampo == ff.NombreCampo).ToList();
                                                                 //ERROR SI LA LISTA ES CERO
                                                                 if (lstCampos.Count == 0)
                                                                 {
@@ -1009,7 +1004,7 @@ namespace GeodatabaseManagement
                                                                 }
 
                                                                 //VALIDAR TIPO DE DATO
-                                                                List<FiledsGDB> lstFldTipo = lstCampos.Cast<FiledsGDB>().Where(ff => item1.TipoCampo == ff.TipoCampo).ToList();
+                                                                List<FiledsGDB> lstFldTipo = lstCampos.Where(ff => item1.TipoCampo == ff.TipoCampo).ToList();
                                                                 //ERROR SI LA LISTA ES CERO
                                                                 if (lstCampos.Count > 0 && lstFldTipo.Count == 0)
                                                                 {
@@ -1042,7 +1037,6 @@ namespace GeodatabaseManagement
                                                                         ModelConfigGeneral fieldConfig = modelConfigGeneral[0];
                                                                         if (fieldConfig != null)
                                                                         {
-                                                                            string nombreFeature = fieldConfig.Nombre;
                                                                             // "A;B" gives two names and "A" gives one.
                                                                             string[] camposObligatorios = !string.IsNullOrEmpty(fieldConfig.Valor) ? fieldConfig.Valor.Split(';') : new string[] { };
 
@@ -1055,7 +1049,7 @@ namespace GeodatabaseManagement
                                                                                     string nombreCampo = campoObligatorio.ToUpper();
 
                                                                                     //VALIDAR
-                                                                                    List<FiledsGDB> campoObl = flds.Cast<FiledsGDB>().Where(c => c.NombreCampo.ToLower() == nombreCampo.ToLower()).ToList();
+                                                                                    List<FiledsGDB> campoObl = flds.Where(c => c.NombreCampo.ToLower() == nombreCampo.ToLower()).ToList();
                                                                                     if (campoObl.Count() == 0)
                                                                                     {
                                                                                         //ERROR
@@ -1070,7 +1064,6 @@ namespace GeodatabaseManagement
                                                                                     else
                                                                                     {
                                                                                         FiledsGDB campo = campoObl[0];
-                                                                                        ArrayList arlDataObl = new ArrayList();
 
                                                                                         string sqlQuery = string.Empty;
 
@@ -1108,7 +1101,7 @@ namespace GeodatabaseManagement
                                                                                         }
 
                                                                                         //AGREGAR
-                                                                                        Esri.FileGDB.RowCollection fcRowsObl = tableLayer.Search("*", sqlQuery, 0);
+                                                                                        Esri.FileGDB.RowCollection fcRowsObl = tableLayer.Search("*", sqlQuery, RowInstance.Unique);
 
                                                                                         //VALIDAR
                                                                                         if (sqlQuery.Length > 0 && fcRowsObl.Count() > 0 && fcRows.Count() == fcRowsObl.Count())
@@ -1286,7 +1279,7 @@ namespace GeodatabaseManagement
                 foreach (string lstClassf in lstData)
                 {
                     // Backslashes are removed from the path before an exact, case-sensitive match.
-                    List<string> existeTabla = ftNames.Cast<string>().Where(t => t.Equals(lstClassf.Replace("\\", ""))).ToList();
+                    List<string> existeTabla = ftNames.Where(t => t.Equals(lstClassf.Replace("\\", ""))).ToList();
                     if (existeTabla.Count > 0)
                     {
                         estg = new EstructuraGDB();
@@ -1362,16 +1355,15 @@ namespace GeodatabaseManagement
                                     estTablasCompl.CamposGDB = new List<FiledsGDB>();
                                     //Campos
                                     FieldInfo fldInfo = tableLayer.FieldInformation;
-                                    FieldInfo fldInfoFt = fldInfo;
-                                    int nfldCount = fldInfoFt.Count;
-                                    if (fldInfoFt != null)
+                                    int nfldCount = fldInfo.Count;
+                                    if (fldInfo != null)
                                     {
                                         for (int i = 0; i < nfldCount; i++)
                                         {
                                             try
                                             {
-                                                string NombreCampo = fldInfoFt.GetFieldName(i);
-                                                FieldType tipoCampo = fldInfoFt.GetFieldType(i);
+                                                string NombreCampo = fldInfo.GetFieldName(i);
+                                                FieldType tipoCampo = fldInfo.GetFieldType(i);
 
                                                 estTablasCompl.CamposGDB.Add(new FiledsGDB { NombreCampo = NombreCampo.ToUpper(), TipoCampo = tipoCampo.ToString() });
                                             }
