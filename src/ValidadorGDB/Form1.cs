@@ -309,9 +309,9 @@ namespace ValidadorGDB
                 // A missing RutaDocAyuda yields an empty path, for which Path.GetFullPath throws,
                 // and the message box then shows that error. A relative path resolves against the
                 // current working directory.
-                string valueV = ConfigurationManager.AppSettings["RutaDocAyuda"] != null ? ConfigurationManager.AppSettings["RutaDocAyuda"].ToString() : "";
+                string rutaDocAyuda = ConfigurationManager.AppSettings["RutaDocAyuda"] != null ? ConfigurationManager.AppSettings["RutaDocAyuda"].ToString() : "";
 
-                var pathFull = Path.GetFullPath(valueV);
+                var pathFull = Path.GetFullPath(rutaDocAyuda);
                 
                 Process.Start(pathFull);
             }

@@ -60,7 +60,7 @@ namespace ValidadorGDB
                         // node's idRoot plus one, e.g. the first dataset has idRoot 0 and its
                         // children idPadre 1.
                         datosGDB.idRoot = j++;
-                        List<string> verificarTabla = Tables.Cast<string>().Where(t => t.Equals(strDataset.Replace(@"\", ""))).ToList();
+                        List<string> verificarTabla = Tables.Where(t => t.Equals(strDataset.Replace(@"\", ""))).ToList();
                         if (verificarTabla.Count > 0)
                         {
                             datosGDB.TipoObjecto = "TB";
@@ -86,8 +86,7 @@ namespace ValidadorGDB
                                         {
                                             foreach (Row row in rows)
                                             {
-                                                var post = row.GetGeometry().geometryType;
-                                                geometryType = post.ToString();
+                                                geometryType = row.GetGeometry().geometryType.ToString();
                                                 break;
                                             }
                                         }
