@@ -31,7 +31,7 @@ namespace ValidadorGDB
             this.btnSubirGDB = new System.Windows.Forms.Button();
             this.btnGuardarRes = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.btnExportarExcel = new System.Windows.Forms.Button();
+            this.btnExportarRes = new System.Windows.Forms.Button();
             this.pbGDB = new System.Windows.Forms.ProgressBar();
             this.lblMensajeUpload = new System.Windows.Forms.Label();
             this.btnRestablecer = new System.Windows.Forms.Button();
@@ -154,7 +154,7 @@ namespace ValidadorGDB
             // panel1
             // 
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.btnExportarExcel);
+            this.panel1.Controls.Add(this.btnExportarRes);
             this.panel1.Controls.Add(this.pbGDB);
             this.panel1.Controls.Add(this.txtResultado);
             this.panel1.Controls.Add(this.label2);
@@ -163,15 +163,15 @@ namespace ValidadorGDB
             this.panel1.Size = new System.Drawing.Size(794, 403);
             this.panel1.TabIndex = 12;
             // 
-            // btnExportarExcel
+            // btnExportarRes
             // 
-            this.btnExportarExcel.Location = new System.Drawing.Point(657, 376);
-            this.btnExportarExcel.Name = "btnExportarExcel";
-            this.btnExportarExcel.Size = new System.Drawing.Size(123, 23);
-            this.btnExportarExcel.TabIndex = 5;
-            this.btnExportarExcel.Text = "Exportar Resultados";
-            this.btnExportarExcel.UseVisualStyleBackColor = true;
-            this.btnExportarExcel.Click += new System.EventHandler(this.btnExportarRes_Click);
+            this.btnExportarRes.Location = new System.Drawing.Point(657, 376);
+            this.btnExportarRes.Name = "btnExportarRes";
+            this.btnExportarRes.Size = new System.Drawing.Size(123, 23);
+            this.btnExportarRes.TabIndex = 5;
+            this.btnExportarRes.Text = "Exportar Resultados";
+            this.btnExportarRes.UseVisualStyleBackColor = true;
+            this.btnExportarRes.Click += new System.EventHandler(this.btnExportarRes_Click);
             // 
             // pbGDB
             // 
@@ -299,7 +299,7 @@ namespace ValidadorGDB
         private System.Windows.Forms.Label lblMensajeUpload;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.TextBox txtNombreProyecto;
-        private System.Windows.Forms.Button btnExportarExcel;
+        private System.Windows.Forms.Button btnExportarRes;
         private System.Windows.Forms.Button btnDescAyuda;
         private System.Windows.Forms.Button btnVerGDB;
         private System.Windows.Forms.Label lblRuta;
